@@ -99,10 +99,12 @@ public static class Stage
 			Send(methodName);
 		}
 		Transform player = GameObject.Find("player").transform;
-		AnimationState playing = ((Animation)GameObject.Find("thia").GetComponent(typeof(Animation))).states.Where(state => state.enabled).MaxBy(state => state.layer);
-		string shown = FormattableString.Invariant($"t={Time.time:F2} player={player.position} yaw={player.eulerAngles.y:F0} camera={GameObject.Find("camera").transform.position} clip={playing?.name} labels=[{string.Join(", ", GUI.labels)}] goal={((Behaviour)GameObject.Find("goallabel").GetComponent("UILabel")).enabled} level={Application.loadedLevelName}");
+		string shown = FormattableString.Invariant($"t={Time.time:F2} player={player.position} yaw={player.eulerAngles.y:F0} camera={GameObject.Find("camera").transform.position} clip={Playing()} labels=[{string.Join(", ", GUI.labels)}] goal={((Behaviour)GameObject.Find("goallabel").GetComponent("UILabel")).enabled} level={Application.loadedLevelName}");
 		return command == "shot" ? shown + " velocity=" + GameObject.Find("springjoint1(Clone)").rigidbody.velocity : shown;
 	}
+
+	// The clip playing on thia's highest layer.
+	public static string Playing() => ((Animation)GameObject.Find("thia").GetComponent(typeof(Animation))).states.Where(state => state.enabled).MaxBy(state => state.layer)?.name;
 
 	public static void Send(string methodName)
 	{

@@ -26,8 +26,6 @@ public class StageTests
 		Assert.Equal(new[] { x, y, z }, new[] { actual.x, actual.y, actual.z }, (a, b) => Math.Abs(a - b) < 1e-4);
 	}
 
-	private static string Playing() => Get<Animation>("thia").states.Where(state => state.enabled).MaxBy(state => state.layer).name;
-
 	[Fact]
 	public void Player_turns_to_the_axes_walks_and_falls_at_a_constant_speed()
 	{
@@ -71,7 +69,7 @@ public class StageTests
 		Stage.Frame("hold 750 550");
 		Assert.Equal(90, player.eulerAngles.y, 3);
 		Near(0.1f, 9.6f, 0, player.position);
-		Assert.Equal("dash", Playing());
+		Assert.Equal("dash", Stage.Playing());
 		Assert.Equal(1, guibutton.guibuttonflg);
 		Assert.Equal(new[] { "stage1" }, GUI.labels);
 	}
@@ -104,7 +102,7 @@ public class StageTests
 		Console.SetError(standardError);
 		Assert.Equal("Please assign a texture on the inspector", error.ToString().Trim());
 		Near(0, 9.6f, 0, player.position);
-		Assert.Equal("idle", Playing());
+		Assert.Equal("idle", Stage.Playing());
 		Assert.Empty(GUI.labels);
 	}
 
@@ -129,7 +127,7 @@ public class StageTests
 	{
 		Stage.Frame("shot 3 5 0");
 		GameObject projectile = GameObject.Find("springjoint1(Clone)");
-		Assert.Equal("shot", Playing());
+		Assert.Equal("shot", Stage.Playing());
 		Near(0, 1, 0, projectile.transform.position);
 		Near(60, 80, 0, projectile.rigidbody.velocity);
 		SpringJoint joint = Get<SpringJoint>("springjoint2");
@@ -153,7 +151,7 @@ public class StageTests
 	{
 		Animation animation = Get<Animation>("thia");
 		Assert.Equal(new[] { -5, 1, 3, -1, 1, 2 }, animation.states.Select(state => state.layer));
-		Assert.Equal("idle", Playing());
+		Assert.Equal("idle", Stage.Playing());
 		Assert.Equal(0.3f, animation["idle"].speed);
 	}
 
@@ -165,7 +163,7 @@ public class StageTests
 		Animation animation = Get<Animation>("thia");
 		Assert.False(animation["shot"].enabled);
 		Assert.True(animation["idle"].enabled);
-		Assert.Equal("burasagari", Playing());
+		Assert.Equal("burasagari", Stage.Playing());
 	}
 
 	[Theory]
