@@ -100,7 +100,7 @@ public static class Stage
 		}
 		Transform player = GameObject.Find("player").transform;
 		string shown = FormattableString.Invariant($"t={Time.time:F2} player={player.position} yaw={player.eulerAngles.y:F0} camera={GameObject.Find("camera").transform.position} clip={Playing()} labels=[{string.Join(", ", GUI.labels)}] goal={((Behaviour)GameObject.Find("goallabel").GetComponent("UILabel")).enabled} level={Application.loadedLevelName}");
-		return command == "shot" ? shown + " velocity=" + GameObject.Find("springjoint1(Clone)").rigidbody.velocity : shown;
+		return command == "shot" ? shown + " velocity=" + ((ShotLauncher)GameObject.Find("launcher").GetComponent(typeof(ShotLauncher))).instance.rigidbody.velocity : shown;
 	}
 
 	// The clip playing on thia's highest layer.

@@ -35,11 +35,11 @@ public class guibutton : MonoBehaviour
 				((playeranime)GameObject.Find("thia").GetComponent(typeof(playeranime))).dash_anime();
 				// Translate is in local space: at yaw 270 forward is world -X, at yaw 90 it is +X,
 				// at 5 units per second.
-				player.transform.Translate(Vector3.forward * Time.deltaTime * 5);
 				int y = 270;
 				Vector3 eulerAngles = player.transform.eulerAngles;
 				eulerAngles.y = y;
 				player.transform.eulerAngles = eulerAngles;
+				player.transform.Translate(Vector3.forward * Time.deltaTime * 5);
 				guibuttonflg = 1;
 			}
 			if (GUI.RepeatButton(new Rect(width - 100, height - 100, 100, 100), "右→"))

@@ -75,13 +75,12 @@ public class StageTests
 	}
 
 	[Fact]
-	public void Left_button_moves_the_player_before_turning_it_so_it_walks_along_minus_x_from_the_next_frame()
+	public void Left_button_turns_the_player_from_facing_right_and_walks_it_along_minus_x()
 	{
+		player.eulerAngles = new Vector3(0, 90, 0);
 		Stage.Frame("hold 50 550");
 		Assert.Equal(270, player.eulerAngles.y, 3);
-		Near(0, 9.6f, 0.1f, player.position);
-		Stage.Frame("hold 50 550");
-		Near(-0.1f, 9.2f, 0.1f, player.position);
+		Near(-0.1f, 9.6f, 0, player.position);
 	}
 
 	[Fact]
@@ -134,6 +133,13 @@ public class StageTests
 		Assert.Same(projectile.rigidbody, joint.connectedBody);
 		Assert.Equal(5, joint.spring);
 		Assert.Equal(RigidbodyConstraints.FreezeAll, GameObject.Find("springjoint2").rigidbody.constraints);
+		// A second shot reconnects the one joint to its own new copy.
+		Stage.Frame("shot 3 5 0");
+		GameObject second = Get<ShotLauncher>("launcher").instance;
+		Assert.NotSame(projectile, second);
+		Assert.Same(joint, Assert.Single(GameObject.Find("springjoint2").components.OfType<SpringJoint>()));
+		Assert.Same(second.rigidbody, joint.connectedBody);
+		Near(60, 80, 0, second.rigidbody.velocity);
 	}
 
 	[Fact]
