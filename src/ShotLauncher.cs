@@ -37,7 +37,7 @@ public class ShotLauncher : MonoBehaviour
 		// Frozen so the anchor stays put while the spring of 5 pulls the projectile back.
 		GameObject.Find("springjoint2").rigidbody.constraints = RigidbodyConstraints.FreezeAll;
 		// The direction is unit length. A target 3 right and 4 up gives velocity (60, 80, 0).
-		nvec = Vector3.Normalize(worldpos - instance.transform.position).normalized;
+		nvec = Vector3.Normalize(worldpos - instance.transform.position);
 		instance.rigidbody.velocity = nvec * 100;
 	}
 

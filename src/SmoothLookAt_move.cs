@@ -17,7 +17,7 @@ public class SmoothLookAt_move : MonoBehaviour
 
 	public virtual void LateUpdate()
 	{
-		if ((bool)target)
+		if (target)
 		{
 			if (smooth)
 			{
@@ -41,7 +41,7 @@ public class SmoothLookAt_move : MonoBehaviour
 	public virtual void Start()
 	{
 		// Stops physics from turning the camera.
-		if ((bool)rigidbody)
+		if (rigidbody)
 		{
 			rigidbody.freezeRotation = true;
 		}
