@@ -26,9 +26,8 @@ public class SmoothLookAt_move : MonoBehaviour
 				// "player" plus 5, not from the height field.
 				transform.position = target.position;
 				transform.position = transform.position - Vector3.forward * distance;
-				float y = GameObject.Find("player").transform.position.y + 5;
 				Vector3 position = transform.position;
-				position.y = y;
+				position.y = GameObject.Find("player").transform.position.y + 5;
 				transform.position = position;
 			}
 			else

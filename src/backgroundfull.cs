@@ -14,20 +14,16 @@ public class backgroundfull : MonoBehaviour
 		int height = Screen.height;
 		// Rect is a struct, so each field is changed on a copy and written back.
 		Rect pixelInset = guiTexture.pixelInset;
-		int x = 0;
-		pixelInset.x = x;
+		pixelInset.x = 0;
 		guiTexture.pixelInset = pixelInset;
-		int y = 0;
 		Rect pixelInset2 = guiTexture.pixelInset;
-		pixelInset2.y = y;
+		pixelInset2.y = 0;
 		guiTexture.pixelInset = pixelInset2;
-		int num = width;
 		Rect pixelInset3 = guiTexture.pixelInset;
-		pixelInset3.width = num;
+		pixelInset3.width = width;
 		guiTexture.pixelInset = pixelInset3;
-		int num2 = height;
 		Rect pixelInset4 = guiTexture.pixelInset;
-		pixelInset4.height = num2;
+		pixelInset4.height = height;
 		guiTexture.pixelInset = pixelInset4;
 	}
 

@@ -35,18 +35,16 @@ public class guibutton : MonoBehaviour
 				((playeranime)GameObject.Find("thia").GetComponent(typeof(playeranime))).dash_anime();
 				// Translate is in local space: at yaw 270 forward is world -X, at yaw 90 it is +X,
 				// at 5 units per second.
-				int y = 270;
 				Vector3 eulerAngles = player.transform.eulerAngles;
-				eulerAngles.y = y;
+				eulerAngles.y = 270;
 				player.transform.eulerAngles = eulerAngles;
 				player.transform.Translate(Vector3.forward * Time.deltaTime * 5);
 				guibuttonflg = 1;
 			}
 			if (GUI.RepeatButton(new Rect(width - 100, height - 100, 100, 100), "右→"))
 			{
-				int y2 = 90;
 				Vector3 eulerAngles2 = player.transform.eulerAngles;
-				eulerAngles2.y = y2;
+				eulerAngles2.y = 90;
 				player.transform.eulerAngles = eulerAngles2;
 				player.transform.Translate(Vector3.forward * Time.deltaTime * 5);
 				((playeranime)GameObject.Find("thia").GetComponent(typeof(playeranime))).dash_anime();
