@@ -14,20 +14,20 @@ public class FPS : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		CharacterController component = (CharacterController)GetComponent(typeof(CharacterController));
+		CharacterController controller = (CharacterController)GetComponent(typeof(CharacterController));
 		// Reset every step so gravity never accumulates: the fall speed stays constant rather than
 		// accelerating.
 		moveDirection = Vector3.zero;
 		moveDirection.y -= gravity;
-		Vector3 vector = new Vector3(Input.GetAxis("Horizontal"), 0.0f, Input.GetAxis("Vertical"));
+		Vector3 inputDirection = new Vector3(Input.GetAxis("Horizontal"), 0.0f, Input.GetAxis("Vertical"));
 		// Input under 0.1 keeps the current facing and adds no walk.
-		if (!(vector.magnitude <= 0.1f))
+		if (!(inputDirection.magnitude <= 0.1f))
 		{
-			transform.rotation = Quaternion.LookRotation(vector);
+			transform.rotation = Quaternion.LookRotation(inputDirection);
 			moveDirection += transform.forward * 2;
 		}
 		// With a 0.02 s step and gravity 20, this drops 0.4 units per step.
-		component.Move(moveDirection * Time.deltaTime);
+		controller.Move(moveDirection * Time.deltaTime);
 	}
 
 	public virtual void Main()

@@ -55,12 +55,12 @@ public class guibutton : MonoBehaviour
 				((stagechange)GameObject.Find("stagechange").GetComponent(typeof(stagechange))).jump_title();
 			}
 			// Shows an empty label when the goal flag has no nowstage.
-			string empty = string.Empty;
+			string stagename = string.Empty;
 			if (((GoalFlagScript)GameObject.Find("goalflg").GetComponent(typeof(GoalFlagScript))).nowstage != null)
 			{
-				empty = ((GoalFlagScript)GameObject.Find("goalflg").GetComponent(typeof(GoalFlagScript))).nowstage;
+				stagename = ((GoalFlagScript)GameObject.Find("goalflg").GetComponent(typeof(GoalFlagScript))).nowstage;
 			}
-			GUI.Label(new Rect(10, 10, 100, 20), empty);
+			GUI.Label(new Rect(10, 10, 100, 20), stagename);
 		}
 	}
 
