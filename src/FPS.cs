@@ -20,8 +20,8 @@ public class FPS : MonoBehaviour
 		moveDirection = Vector3.zero;
 		moveDirection.y -= gravity;
 		Vector3 inputDirection = new Vector3(Input.GetAxis("Horizontal"), 0.0f, Input.GetAxis("Vertical"));
-		// Input under 0.1 keeps the current facing and adds no walk.
-		if (!(inputDirection.magnitude <= 0.1f))
+		// Input of 0.1 or less keeps the current facing and adds no walk.
+		if (inputDirection.magnitude > 0.1f)
 		{
 			transform.rotation = Quaternion.LookRotation(inputDirection);
 			moveDirection += transform.forward * 2;
