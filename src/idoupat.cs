@@ -91,7 +91,7 @@ public class idoupat : MonoBehaviour
 		{
 			if (target == null)
 			{
-				// The axis letter names the axis left out of the circle: "x" circles in X–Z, "y"
+				// The axis letter picks the circle's plane: "x" circles in X–Z, "y"
 				// in Y–Z, "z" in X–Y.
 				if (axis == "x")
 				{
