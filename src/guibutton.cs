@@ -43,9 +43,9 @@ public class guibutton : MonoBehaviour
 			}
 			if (GUI.RepeatButton(new Rect(width - 100, height - 100, 100, 100), "右→"))
 			{
-				Vector3 eulerAngles2 = player.transform.eulerAngles;
-				eulerAngles2.y = 90;
-				player.transform.eulerAngles = eulerAngles2;
+				Vector3 eulerAngles = player.transform.eulerAngles;
+				eulerAngles.y = 90;
+				player.transform.eulerAngles = eulerAngles;
 				player.transform.Translate(Vector3.forward * Time.deltaTime * 5);
 				((playeranime)GameObject.Find("thia").GetComponent(typeof(playeranime))).dash_anime();
 				guibuttonflg = 1;
